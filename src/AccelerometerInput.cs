@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the object with device tilt inside the min and max limits.
+/// </summary>
+public class AccelerometerInput : MonoBehaviour
+{
+
+	public bool isHorizontal;
+	public float minX;
+	public float maxX;
+
+	public bool isVertical;
+	public float minY;
+	public float maxY;
+
+	public float speed ;
+	void Update()
+		
+	{
+		if (isHorizontal) {
+			// Outside the range it drifts back at 0.5 units per second instead of following the
+			// tilt.
+			if (gameObject.transform.position.x > minX && gameObject.transform.position.x < maxX) {
+				transform.Translate (Input.acceleration.x * Time.deltaTime * speed, 0, 0);
+			} else if (gameObject.transform.position.x < minX) {
+				transform.Translate (0.5f * Time.deltaTime, 0, 0);
+			} else {
+				transform.Translate (-0.5f * Time.deltaTime, 0f * Time.deltaTime, 0);
+			}
+
+		}
+
+		if (isVertical) {
+			if (gameObject.transform.position.y > minY) {
+				// Both checks can pass, so the tilt move may be applied twice in one frame.
+				transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
+			}
+			if (gameObject.transform.position.y < maxY) {
+				transform.Translate (0, Input.acceleration.y,-Input.acceleration.z);
+			}
+		}
+    
+
+    
+	}
+}
