@@ -364,6 +364,8 @@ public class GamePlay : MonoBehaviour {
 		GameObject.Find ("Car_point").SetActive (false);
 		// Freezes the parked car and enables the control switch button.
 		Car_Tobe_Used.GetComponent<Rigidbody> ().isKinematic = true;
+		GameManager.Instance.car = Car_Tobe_Used;
+		GameManager.Instance.car_park = true;
 		GameObject.Find ("Change_Control").GetComponent<Button> ().interactable = true;
 	}
 

@@ -20,6 +20,7 @@ public class Trafic_Manager : MonoBehaviour {
 	
 	void FixedUpdate () {
 		Player = GameObject.FindGameObjectsWithTag ("Player");
+		Dist_Check ();
 		if (trafic_move) {
 			print ("True");
 			Path.GetComponent<BansheeGz.BGSpline.Components.BGCcCursorChangeLinear> ().Speed = 20;
