@@ -9,10 +9,6 @@ public class LevelTests {
 		return GameObject.Find (name);
 	}
 
-	static GamePlay Play_ () {
-		return Find ("GamePlay").GetComponent<GamePlay> ();
-	}
-
 	static void Completed (int next) {
 		Assert.NotNull (Find ("Level_Complection"));
 		Assert.NotNull (Find ("Level_Complection2"));
@@ -162,7 +158,7 @@ public class LevelTests {
 		float away = Vector3.Distance (car.transform.position, passenger.transform.position);
 		Program.Type ("Parking_Bar_On");
 		Program.Type ("0.5");
-		Assert.InRange (Play_ ().Red_Bar.GetComponent<Image> ().fillAmount, 0.3f, 0.7f);
+		Assert.InRange (Find ("GamePlay").GetComponent<GamePlay> ().Red_Bar.GetComponent<Image> ().fillAmount, 0.3f, 0.7f);
 		Assert.False (passenger.GetComponent<BoxCollider> ().enabled);
 		Program.Type ("0.6");
 		foreach (string off in new [] { "Red_Bar", "White_Bar", "Car_point" })

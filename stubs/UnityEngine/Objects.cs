@@ -91,10 +91,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 
-		public T GetComponent<T> () {
-			return gameObject.GetComponent<T> ();
-		}
-
 		internal Component CopyTo (GameObject owner) {
 			Component copy = (Component) MemberwiseClone ();
 			copy.gameObject = owner;

@@ -45,9 +45,10 @@ namespace UnityEngine {
 			ints [key] = value;
 		}
 
-		public static int GetInt (string key, int defaultValue = 0) {
+		public static int GetInt (string key) {
 			int value;
-			return ints.TryGetValue (key, out value) ? value : defaultValue;
+			ints.TryGetValue (key, out value);
+			return value;
 		}
 
 		public static bool HasKey (string key) {
