@@ -57,7 +57,7 @@ public static class Scenes {
 			level.tag = "" + i;
 			level.GetComponent<BoxCollider> ().enabled = i == 1;
 			if (i > 1)
-				Put ("Lock" + i, level, (i - 1) % 4 * 2, -(i - 1) / 4 * 2, 0);
+				Put ("Lock" + i, level, level.transform.position.x, level.transform.position.y, 0);
 		}
 	}
 
