@@ -32,11 +32,11 @@ public class AccelerometerInput : MonoBehaviour
 		}
 
 		if (isVertical) {
-			if (gameObject.transform.position.y > minY) {
-				// Both checks can pass, so the tilt move may be applied twice in one frame.
+			// Above minY the tilt may move it down, below maxY up: one move a frame.
+			if (gameObject.transform.position.y > minY && Input.acceleration.y < 0) {
 				transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
 			}
-			if (gameObject.transform.position.y < maxY) {
+			if (gameObject.transform.position.y < maxY && Input.acceleration.y > 0) {
 				transform.Translate (0, Input.acceleration.y,-Input.acceleration.z);
 			}
 		}

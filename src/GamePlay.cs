@@ -120,7 +120,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Complection2.SetActive (true);
 			// Unlocking writes false under "levelN+1"; Level_Selection reads false as unlocked.
 			PlayerPrefsX.SetBool ("level" + (GameManager.Instance.selected_Level + 1), false);
-			PlayerPrefs.SetInt ("Last-Unloacklevel", (GameManager.Instance.selected_Level + 1));
+			PlayerPrefs.SetInt ("Last-Unloacklevel", Mathf.Max (PlayerPrefs.GetInt ("Last-Unloacklevel"), GameManager.Instance.selected_Level + 1));
 			gamestop = true;
 		}
 
@@ -132,13 +132,14 @@ public class GamePlay : MonoBehaviour {
 		Enemy_Bar.GetComponent<Text> ().text = killed_Enemy+"/"+Total_Enemy;
 		Enemy_Bar2.GetComponent<Text> ().text = killed_Enemy+"/"+Total_Enemy;
 
-		// Level 10 does not complete on kills; reaching the count only activates Car.
+		// Level 10 does not complete on kills; reaching the count only activates Car. Level 9 also
+		// needs its waypoints, below.
 		if (killed_Enemy >= Total_Enemy) {
-			if (GameManager.Instance.selected_Level != 10) {
+			if (GameManager.Instance.selected_Level != 10 && GameManager.Instance.selected_Level != 9) {
 				Level_Complection.SetActive (true);
 				Level_Complection2.SetActive (true);
 				PlayerPrefsX.SetBool ("level" + (GameManager.Instance.selected_Level + 1), false);
-				PlayerPrefs.SetInt ("Last-Unloacklevel", (GameManager.Instance.selected_Level + 1));
+				PlayerPrefs.SetInt ("Last-Unloacklevel", Mathf.Max (PlayerPrefs.GetInt ("Last-Unloacklevel"), GameManager.Instance.selected_Level + 1));
 				gamestop = true;
 			}
 
@@ -158,7 +159,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Complection.SetActive (true);
 			Level_Complection2.SetActive (true);
 			PlayerPrefsX.SetBool ("level" + (GameManager.Instance.selected_Level + 1), false);
-			PlayerPrefs.SetInt ("Last-Unloacklevel", (GameManager.Instance.selected_Level + 1));
+			PlayerPrefs.SetInt ("Last-Unloacklevel", Mathf.Max (PlayerPrefs.GetInt ("Last-Unloacklevel"), GameManager.Instance.selected_Level + 1));
 			gamestop = true;
 
 		}
@@ -194,6 +195,8 @@ public class GamePlay : MonoBehaviour {
 		Pause_panal.SetActive (true);
 		Pause_panal2.SetActive (true);
 		StopAllCoroutines ();
+		if (!ready)
+			StartCoroutine (cool_Down ());
 		gamestop = true;
 	
 	}
@@ -205,9 +208,9 @@ public class GamePlay : MonoBehaviour {
 		Enemy_Bar2.GetComponent<Text> ().text = killed_Enemy+"/"+Total_Enemy;
 
 
-		// Levels 5, 10 and 12 skip completion here, and this path does not update
+		// Levels 5, 9, 10 and 12 skip completion here, and this path does not update
 		// "Last-Unloacklevel".
-		if(GameManager.Instance.selected_Level != 5 && GameManager.Instance.selected_Level != 10 && GameManager.Instance.selected_Level != 12)
+		if(GameManager.Instance.selected_Level != 5 && GameManager.Instance.selected_Level != 9 && GameManager.Instance.selected_Level != 10 && GameManager.Instance.selected_Level != 12)
 		if (killed_Enemy >= Total_Enemy) {
 				Level_Complection.SetActive (true);
 				Level_Complection2.SetActive (true);
@@ -327,6 +330,8 @@ public class GamePlay : MonoBehaviour {
 	}
 	public void Parking_Bar_On(){
 		StopAllCoroutines ();
+		if (!ready)
+			StartCoroutine (cool_Down ());
 		White_Bar.SetActive (true);
 		Red_Bar.SetActive (true);
 		StartCoroutine (Fill_Effect ());
@@ -334,6 +339,8 @@ public class GamePlay : MonoBehaviour {
 	}
 	public void Parking_Bar_Off(){
 		StopAllCoroutines ();
+		if (!ready)
+			StartCoroutine (cool_Down ());
 		White_Bar.SetActive (false);
 		Red_Bar.SetActive (false);
 	

@@ -35,11 +35,11 @@ public class My_MainMenu : MonoBehaviour {
 	IEnumerator Set_Scene(){
 		yield return new WaitForSeconds (0);
 
-		iTween.MoveTo (btn_Play, iTween.Hash ("position",GameObject.Find ("p1").transform.position,"time", .3,"easetypr",iTween.EaseType.easeOutBack));
+		iTween.MoveTo (btn_Play, iTween.Hash ("position",GameObject.Find ("p1").transform.position,"time", .3,"easetype",iTween.EaseType.easeOutBack));
 		yield return new WaitForSeconds (.3f);
-		iTween.MoveTo (btn_more_Fun, iTween.Hash ("position",GameObject.Find ("p2").transform.position,"time", .3,"easetypr",iTween.EaseType.easeOutBack));
+		iTween.MoveTo (btn_more_Fun, iTween.Hash ("position",GameObject.Find ("p2").transform.position,"time", .3,"easetype",iTween.EaseType.easeOutBack));
 		yield return new WaitForSeconds (.3f);
-		iTween.MoveTo (btn_rate_Us, iTween.Hash ("position",GameObject.Find ("p3").transform.position,"time", .3,"easetypr",iTween.EaseType.easeOutBack));
+		iTween.MoveTo (btn_rate_Us, iTween.Hash ("position",GameObject.Find ("p3").transform.position,"time", .3,"easetype",iTween.EaseType.easeOutBack));
 		yield return new WaitForSeconds (.3f);
 
 		iTween.ScaleTo (title, iTween.Hash ("x",1,"y",1,"time",1.5,"easeType",iTween.EaseType.easeOutBack));

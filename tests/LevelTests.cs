@@ -48,6 +48,15 @@ public class LevelTests {
 		Assert.Null (Find ("Level_Complection"));
 		Program.Type ("Enemy_Kill");
 		Completed (5);
+		Play.Load ("Level9", 9);
+		for (int i = 0; i < 5; i++)
+			Program.Type ("Enemy_Kill");
+		Assert.Null (Find ("Level_Complection"));
+		for (int z = 20; z <= 60; z += 20)
+			Program.Type ("move Car_Use 0 0 " + z);
+		Program.Type ("");
+		Program.Type ("");
+		Completed (10);
 	}
 
 	[Fact]
@@ -140,7 +149,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void Fire_copies_a_shot_plays_the_sound_and_waits_out_the_cool_down () {
+	public void Fire_copies_a_shot_plays_the_sound_and_waits_out_the_cool_down_through_pause_and_parking () {
 		Play.Load ("Level4", 4);
 		Program.Type ("Fire");
 		Program.Type ("Fire");
@@ -148,7 +157,14 @@ public class LevelTests {
 		Assert.True (Find ("Fire_Sound").GetComponent<AudioSource> ().isPlaying);
 		Program.Type ("2");
 		Program.Type ("Fire");
-		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Untagged").Count (o => o.name == "Fire"));
+		Program.Type ("Show_Pause_panal");
+		Program.Type ("ReSume");
+		Program.Type ("2");
+		Program.Type ("Fire");
+		Program.Type ("Parking_Bar_On");
+		Program.Type ("2");
+		Program.Type ("Fire");
+		Assert.Equal (4, GameObject.FindGameObjectsWithTag ("Untagged").Count (o => o.name == "Fire"));
 	}
 
 	[Fact]
@@ -261,8 +277,15 @@ public class LevelTests {
 		Program.Type ("move BackGround 3 0 5");
 		Program.Type ("1");
 		Assert.Equal ("(2.48, 0.00, 5.00)", Play.At ("BackGround"));
-		Find ("BackGround").GetComponent<AccelerometerInput> ().isVertical = true;
+		AccelerometerInput tilt = Find ("BackGround").GetComponent<AccelerometerInput> ();
+		tilt.isVertical = true;
+		tilt.minY = -1;
+		tilt.maxY = 1;
 		Program.Type ("tilt 0 0.1 0");
-		Assert.NotEqual ("(2.48, 0.00, 5.00)", Play.At ("BackGround"));
+		Program.Type ("move BackGround 0 0 5");
+		Assert.Equal ("(0.00, 0.10, 5.00)", Play.At ("BackGround"));
+		Program.Type ("tilt 0 -0.1 0");
+		Program.Type ("move BackGround 0 -2 5");
+		Assert.Equal ("(0.00, -2.00, 5.00)", Play.At ("BackGround"));
 	}
 }

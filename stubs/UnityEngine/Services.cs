@@ -12,6 +12,12 @@ namespace UnityEngine {
 		public static float deltaTime { get { return timeScale / 50; } }
 	}
 
+	public static class Mathf {
+		public static int Max (int a, int b) {
+			return Math.Max (a, b);
+		}
+	}
+
 	public static class Input {
 		public static Vector3 acceleration;
 	}
