@@ -229,7 +229,7 @@ public class GamePlay : MonoBehaviour {
 		if (FPS_main != null) {
 			FPS_main.SetActive (true);
 		}
-		StartCoroutine (DoIt ());
+		StartCoroutine (Switch_Control ());
 
 	}
 
@@ -237,7 +237,7 @@ public class GamePlay : MonoBehaviour {
 	/// Waits one second, then toggles: on foot if player_On is set, a special car spawn for levels
 	/// 5 and 8, otherwise back into the car.
 	/// </summary>
-	IEnumerator DoIt(){
+	IEnumerator Switch_Control(){
 		yield return new WaitForSeconds (1);
 
 		if (player_On) {
