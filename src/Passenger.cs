@@ -17,13 +17,13 @@ public class Passenger : MonoBehaviour {
 		// While car_park stays true, this starts a new coroutine and a new tween every frame.
 		if (GameManager.Instance.car_park) {
 			print ("Passenger Move");
-			StartCoroutine (StartWaking ());
+			StartCoroutine (StartWalking ());
 		}
 	
 	}
-	IEnumerator StartWaking(){
+	IEnumerator StartWalking(){
 		gameObject.GetComponent<BoxCollider> ().enabled = true;
-		print ("StartWaking call");
+		print ("StartWalking call");
 		gameObject.GetComponent<Animation> ().Play ("walk");
 		transform.LookAt (GameManager.Instance.car.gameObject.transform.position);
 		iTween.MoveTo (gameObject, iTween.Hash("position",GameManager.Instance.car.transform.position,"Time",5,"easeType",iTween.EaseType.linear));
