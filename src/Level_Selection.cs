@@ -22,55 +22,55 @@ public class Level_Selection : MonoBehaviour {
 		yield return new WaitForSeconds (0);
 		// Default true means locked; only levels whose flag is saved as false are unlocked.
 		if (!PlayerPrefsX.GetBool ("level2" , true)) {
-			lockCheck (2);
+			Unlock_Level (2);
 		}
 		if (!PlayerPrefsX.GetBool ("level3" , true)) {
-			lockCheck (3);
+			Unlock_Level (3);
 		}
 		if (!PlayerPrefsX.GetBool ("level4" , true)) {
-			lockCheck (4);
+			Unlock_Level (4);
 		}
 		if (!PlayerPrefsX.GetBool ("level5" , true)) {
-			lockCheck (5);
+			Unlock_Level (5);
 		}
 		if (!PlayerPrefsX.GetBool ("level6" , true)) {
-			lockCheck (6);
+			Unlock_Level (6);
 		}
 		if (!PlayerPrefsX.GetBool ("level7" , true)) {
-			lockCheck (7);
+			Unlock_Level (7);
 		}
 		if (!PlayerPrefsX.GetBool ("level8" , true)) {
-			lockCheck (8);
+			Unlock_Level (8);
 		}
 		if (!PlayerPrefsX.GetBool ("level9" , true)) {
-			lockCheck (9);
+			Unlock_Level (9);
 		}
 		if (!PlayerPrefsX.GetBool ("level10" , true)) {
-			lockCheck (10);
+			Unlock_Level (10);
 		}
 		if (!PlayerPrefsX.GetBool ("level11" , true)) {
-			lockCheck (11);
+			Unlock_Level (11);
 		}
 		if (!PlayerPrefsX.GetBool ("level12" , true)) {
-			lockCheck (12);
+			Unlock_Level (12);
 		}
 	}
 	/// <summary>
 	/// Needs a "Lock"+i object whose parent has a BoxCollider; that collider lets the level be
 	/// picked.
 	/// </summary>
-	void lockCheck(int i){
-		GameObject gm = GameObject.Find ("Lock" + i);
-		gm.transform.parent.gameObject.GetComponent<BoxCollider> ().enabled =  true;
-		gm.SetActive (false);
+	void Unlock_Level(int i){
+		GameObject levelLock = GameObject.Find ("Lock" + i);
+		levelLock.transform.parent.gameObject.GetComponent<BoxCollider> ().enabled =  true;
+		levelLock.SetActive (false);
 	}
 	public static int Counter;
 
-    public IEnumerator Select_Level(GameObject gm){
-		iTween.MoveTo (gm, iTween.Hash ("y", (gm.transform.position.y+.3), "time", .2, "easetype", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong));
+    public IEnumerator Select_Level(GameObject button){
+		iTween.MoveTo (button, iTween.Hash ("y", (button.transform.position.y+.3), "time", .2, "easetype", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong));
 		yield return new WaitForSeconds (.9f);
 		// The level number is read from the button's tag, so the tag must be an integer.
-		GameManager.Instance.selected_Level = int.Parse(gm.tag);
+		GameManager.Instance.selected_Level = int.Parse(button.tag);
 		GameObject.Find ("Loading").GetComponent<SpriteRenderer> ().enabled = true;
 		GameObject.Find ("Loading").GetComponent<BoxCollider> ().enabled = true;
 		Application.LoadLevel ("Level"+GameManager.Instance.selected_Level);
