@@ -17,7 +17,7 @@ public class TraficAI : MonoBehaviour {
 
 	public float speed;
 	private CharacterController cc;
-	private Vector3 des;
+	private Vector3 direction;
 	private Transform destination;
 
 	public bool Human;
@@ -69,11 +69,11 @@ public class TraficAI : MonoBehaviour {
 	void QuickMove(Transform t) {
 		// Direction is normalised first, so speed is independent of distance. Gravity is then
 		// added to y for this frame.
-		des = (t.position - transform.position);
+		direction = (t.position - transform.position);
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t.position - transform.position), Time.deltaTime * rotationSpeed);
-		des = des.normalized;
-		des.y = des.y -gravity* Time.deltaTime;
-		cc.Move ((des* Time.deltaTime) * speed);
+		direction = direction.normalized;
+		direction.y = direction.y -gravity* Time.deltaTime;
+		cc.Move ((direction* Time.deltaTime) * speed);
 	} 
 	void Rotate_Tyer(){
 		for (int i = 0; i < tyer.Length; i++) {
