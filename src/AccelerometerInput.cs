@@ -26,7 +26,7 @@ public class AccelerometerInput : MonoBehaviour
 			} else if (gameObject.transform.position.x < minX) {
 				transform.Translate (0.5f * Time.deltaTime, 0, 0);
 			} else {
-				transform.Translate (-0.5f * Time.deltaTime, 0f * Time.deltaTime, 0);
+				transform.Translate (-0.5f * Time.deltaTime, 0, 0);
 			}
 
 		}

@@ -69,7 +69,7 @@ public class GamePlay : MonoBehaviour {
 		gamestop = false;
 		// Requires an object named "Car_Use" in the scene; the RCC camera follows it from the
 		// start.
-		RCCMainCamera.GetComponent<RCCCarCamera> ().playerCar =  GameObject.Find ("Car_Use").gameObject.transform;
+		RCCMainCamera.GetComponent<RCCCarCamera> ().playerCar =  GameObject.Find ("Car_Use").transform;
 		SetScene ();
 	}
 

@@ -25,7 +25,7 @@ public class Passenger : MonoBehaviour {
 		gameObject.GetComponent<BoxCollider> ().enabled = true;
 		print ("StartWalking call");
 		gameObject.GetComponent<Animation> ().Play ("walk");
-		transform.LookAt (GameManager.Instance.car.gameObject.transform.position);
+		transform.LookAt (GameManager.Instance.car.transform.position);
 		iTween.MoveTo (gameObject, iTween.Hash("position",GameManager.Instance.car.transform.position,"Time",5,"easeType",iTween.EaseType.linear));
 		yield return new WaitForSeconds (0);
 	}

@@ -28,7 +28,7 @@ public class TraficAI : MonoBehaviour {
 	void Awake(){
 		// wayPoints must already be at least as long as Points has children.
 		for (int i = 0; i < Points.transform.childCount; i++) {
-			wayPoints [i] = Points.transform.GetChild (i).transform;
+			wayPoints [i] = Points.transform.GetChild (i);
 		}
 	}
 	// Use this for initialization
@@ -57,10 +57,10 @@ public class TraficAI : MonoBehaviour {
 		}
 		if (!Human) {
 			// Wheel 0 uses a fixed 200 rather than Tyer_speed.
-			tyer [0].transform.Rotate (200 , 0, 0);
-			tyer [1].transform.Rotate (Tyer_speed, 0, 0);
-			tyer [2].transform.Rotate (Tyer_speed, 0, 0);
-			tyer [3].transform.Rotate (Tyer_speed, 0, 0);
+			tyer [0].Rotate (200 , 0, 0);
+			tyer [1].Rotate (Tyer_speed, 0, 0);
+			tyer [2].Rotate (Tyer_speed, 0, 0);
+			tyer [3].Rotate (Tyer_speed, 0, 0);
 		}
 			
 	}
@@ -77,7 +77,7 @@ public class TraficAI : MonoBehaviour {
 	} 
 	void Rotate_Tyer(){
 		for (int i = 0; i < tyer.Length; i++) {
-			tyer [i].transform.Rotate (200, 0, 0);
+			tyer [i].Rotate (200, 0, 0);
 		}
 	}
 }
