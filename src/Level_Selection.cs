@@ -110,9 +110,7 @@ public class Level_Selection : MonoBehaviour {
 		
 		if (GameManager.Instance.RVCheck) {
 			print ("reward");
-			int i = PlayerPrefs.GetInt ("Last-Unloacklevel");
-			i++;
-			PlayerPrefs.SetInt ("Last-Unloacklevel", i);
+			PlayerPrefs.SetInt ("Last-Unloacklevel", PlayerPrefs.GetInt ("Last-Unloacklevel") + 1);
 			PlayerPrefsX.SetBool ("level"+PlayerPrefs.GetInt("Last-Unloacklevel") , false);
 			GameManager.Instance.RVCheck = false;
 			Application.LoadLevel (Application.loadedLevel);
